@@ -15,29 +15,20 @@ public class JobTests
 		Assert.True(Engine.quit);
 	}
 
-	[Fact]
-	public void CreditShowsAndBackOrEscapeBringsTheMainPage()
+	[Theory]
+	[InlineData("btnCredit", "goCredit", "playing: Cring")]
+	[InlineData("btnPlay", "goMission", "playing: SpeechMission, Cring")]
+	public void CreditAndMissionShowAndBackOrEscapeBringTheMainPage(string button, string panel, string playing)
 	{
-		string[] seen = Play(MainPage + "click btnCredit\nwait 1\nlook\nclick btnBack\nwait 1\nlook\nclick btnCredit\nwait 1\nkey Escape\nwait 1\nlook");
-		Assert.NotNull(Line(seen[0], "goCredit"));
+		string open = "click " + button + "\nwait 1\n";
+		string[] seen = Play(MainPage + open + "look\nclick btnBack\nwait 1\nlook\n" + open + "key Escape\nwait 1\nlook");
+		Assert.NotNull(Line(seen[0], panel));
 		Assert.Null(Line(seen[0], "goMainpage"));
+		Assert.Equal(playing, Line(seen[0], "playing:"));
 		foreach (string back in new[] { seen[1], seen[2] })
 		{
 			Assert.NotNull(Line(back, "goMainpage"));
-			Assert.Null(Line(back, "goCredit"));
-		}
-	}
-
-	[Fact]
-	public void MissionBriefingSpeaksAndBackOrEscapeReturnsToTheMenu()
-	{
-		string[] seen = Play(MainPage + "click btnPlay\nwait 1\nlook\nclick btnBack\nwait 1\nlook\nclick btnPlay\nwait 1\nkey Escape\nwait 1\nlook");
-		Assert.NotNull(Line(seen[0], "goMission"));
-		Assert.Contains("SpeechMission", Line(seen[0], "playing:"));
-		foreach (string back in new[] { seen[1], seen[2] })
-		{
-			Assert.NotNull(Line(back, "goMainpage"));
-			Assert.Null(Line(back, "goMission"));
+			Assert.Null(Line(back, panel));
 		}
 	}
 
