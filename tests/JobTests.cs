@@ -156,4 +156,19 @@ public class JobTests
 		Player.Do("wait 8");
 		Assert.True(Get<AeroplaneController>("plane").Altitude < climbed - 10);
 	}
+
+	[Fact]
+	public void TheTutorialShowsOverTheHudThenGoesOnToGameplayOrEscapesToTheMenu()
+	{
+		string tutorial = MainPage + "click btnPlay\nwait 1\nclick btnToTutorial\nwait 1\nlook\n";
+		string[] seen = Play(tutorial + "click btnToGameplay\nwait 1\nlook\n");
+		Assert.NotNull(Line(seen[0], "goTutorial"));
+		Assert.NotNull(Line(seen[0], "goGameplay"));
+		Assert.Null(Line(seen[0], "goMission"));
+		Assert.Null(Line(seen[1], "goTutorial"));
+		Assert.Contains("acTakeoff", Line(seen[1], "playing:"));
+		seen = Play(tutorial + "key Escape\nwait 1\nlook");
+		Assert.NotNull(Line(seen[1], "goMainpage"));
+		Assert.Null(Line(seen[1], "goTutorial"));
+	}
 }

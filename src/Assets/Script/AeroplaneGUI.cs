@@ -351,6 +351,10 @@ public class AeroplaneGUI : MonoBehaviour
                 {
                     SwitchStates(STATES.FROM_MISSION);
                 }
+                if (data.ControlState == STATES.TO_TUTORIAL)
+                {
+                    SwitchStates(STATES.FROM_MISSION);
+                }
                 uiMainpage.baling2.Rotate(0, Time.deltaTime * -100, 0);
                 uiMainpage.kepalaBaling2.Rotate(0, Time.deltaTime * -100, 0);
                 break;
@@ -361,6 +365,11 @@ public class AeroplaneGUI : MonoBehaviour
                 {
                     resetTransisi();
                     SwitchStates(STATES.TO_GAMEPLAY);
+                }
+                if (data.ControlState == STATES.TO_TUTORIAL)
+                {
+                    resetTransisi();
+                    SwitchStates(STATES.TO_TUTORIAL);
                 }
                 if (data.ControlState == STATES.TO_MENU)
                 {

@@ -74,7 +74,7 @@ public class InputControl : MonoBehaviour
         });
 
         UIC.btnToTutorial.onClick.AddListener(() => {
-            ToGameplay();
+            ToTutorial();
         });
 
         UIC.sldRudder.onValueChanged.AddListener((float value) => {
