@@ -89,6 +89,15 @@ public static class Player
 		else
 		{
 			Make("data", null, typeof(Data), typeof(InputControl));
+			// The Leap Motion hands and face tracking update after InputControl, so that they, not the idle axes, steer.
+			if (leap)
+			{
+				Make("leap", null, typeof(UIScripts));
+				foreach (string device in new[] { "handRight", "handLeft", "noseCenter", "handCloseRight", "handCloseLeft" })
+					Make(device, null).active = false;
+				Make("cameraReal", null);
+				Make("goDetectFace", null);
+			}
 			Make("gui", null, typeof(AeroplaneGUI));
 			Make("sounds", null, typeof(SoundsManager));
 			Place(Make("ground", null, typeof(BoxCollider)), new Vector3(0, -1, 0), new Vector3(2000, 2, 20000)).tag = "ground";
@@ -130,14 +139,6 @@ public static class Player
 			Make("txDebug", null, typeof(Text));
 			Make("imTransisi", null, typeof(Image));
 
-			if (leap)
-			{
-				Make("leap", null, typeof(UIScripts));
-				foreach (string device in new[] { "handRight", "handLeft", "noseCenter", "handCloseRight", "handCloseLeft" })
-					Make(device, null).active = false;
-				Make("cameraReal", null);
-				Make("goDetectFace", null);
-			}
 		}
 		foreach (MonoBehaviour script in Engine.objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
 			Fill(script, null);

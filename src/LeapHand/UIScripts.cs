@@ -79,7 +79,7 @@ public class UIScripts : MonoBehaviour {
 			if(vec.x > 15)
 			{
 				
-				data.Trottle = Mathf.Lerp(throttle,(vec.y+10)/6,Time.deltaTime*5);
+				data.Trottle = Mathf.Lerp(data.Trottle,(vec.y+10)/6,Time.deltaTime*5);
 
 			}
 
