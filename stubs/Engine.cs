@@ -82,12 +82,13 @@ namespace UnityEngine
 
 		static void Physics()
 		{
+			// In the order of the level's GameObjects, so that a pair keeps its order from frame to frame.
 			List<BoxCollider> boxes = objects.Where(g => g.active).SelectMany(g => g.components.OfType<BoxCollider>()).ToList();
 			List<(BoxCollider, BoxCollider)> now = new List<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
 					if (Overlap(boxes[i], boxes[j])) now.Add((boxes[i], boxes[j]));
-			foreach ((BoxCollider a, BoxCollider b) in now.Where(p => !Touched(p)))
+			foreach ((BoxCollider a, BoxCollider b) in now.Where(p => !touching.Contains(p)))
 			{
 				if (a.isTrigger || b.isTrigger)
 				{
@@ -100,7 +101,7 @@ namespace UnityEngine
 					SendAll(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
 				}
 			}
-			foreach ((BoxCollider a, BoxCollider b) in touching.Where(p => !now.Contains(p) && !now.Contains((p.Item2, p.Item1))))
+			foreach ((BoxCollider a, BoxCollider b) in touching.Where(p => !now.Contains(p)))
 			{
 				if (a.isTrigger || b.isTrigger)
 				{
@@ -109,11 +110,6 @@ namespace UnityEngine
 				}
 			}
 			touching = now;
-		}
-
-		static bool Touched((BoxCollider, BoxCollider) pair)
-		{
-			return touching.Contains(pair) || touching.Contains((pair.Item2, pair.Item1));
 		}
 	}
 }
