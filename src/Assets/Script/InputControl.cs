@@ -86,38 +86,32 @@ public class InputControl : MonoBehaviour
         });
 	}
 
-    private object ChangeThrottle(float value) 
+    private void ChangeThrottle(float value) 
 	{ 
 		data.Trottle = value;
-		return 0;
 	}
 
-    private object ToTutorial()
+    private void ToTutorial()
     { 
         data.ControlState = STATES.TO_TUTORIAL;
-        return 0;
     }
-	private object ToGameplay() 
+	private void ToGameplay() 
 	{ 
 		data.ControlState = STATES.TO_GAMEPLAY;
-		return 0;
 	}
-	private object ToMission()
+	private void ToMission()
     { 
         data.ControlState = STATES.TO_MISSION;
-        return 0;
     }
-	private object ToCredit() 
+	private void ToCredit() 
 	{ 
 		data.ControlState = STATES.TO_CREDIT;
-		return 0;
 	}
-	private object ChangeBrakes() { data.Brakedown = !data.Brakedown; return 0; }
-	private object ChangeRudder(float value) { data.Rudder = value; return 0; }
-    private object ToMenu()
+	private void ChangeBrakes() { data.Brakedown = !data.Brakedown; }
+	private void ChangeRudder(float value) { data.Rudder = value; }
+    private void ToMenu()
     {
 		data.ControlState = STATES.TO_MAINPAGE;
-		return 0;
 	}
 	
 	// Update is called once per frame
@@ -146,18 +140,18 @@ public class InputControl : MonoBehaviour
 
 	void UpdateInputSmartphone()
 	{
-		float y = Input.acceleration.x;
-		float Elevator = Input.acceleration.z;
+		float aileron = Input.acceleration.x;
+		float elevator = Input.acceleration.z;
 
-		Elevator += 0.3f;
-		Elevator *= 3;
-		Elevator = Mathf.Clamp(Elevator, -1f, 1f);
-		Elevator *= -1;
-		y *= 2;
-		y = Mathf.Clamp(y, -1f, 1f);
+		elevator += 0.3f;
+		elevator *= 3;
+		elevator = Mathf.Clamp(elevator, -1f, 1f);
+		elevator *= -1;
+		aileron *= 2;
+		aileron = Mathf.Clamp(aileron, -1f, 1f);
 
-		data.Aileron = y;
-		data.Elevator = Elevator;
+		data.Aileron = aileron;
+		data.Elevator = elevator;
 	}
 
 	void UpdateInputPC()
