@@ -481,29 +481,28 @@ public class AeroplaneGUI : MonoBehaviour
 
     void UIExternalUpdate()
     {
-        float tempRoll = 0;
-        float tempPicth = 0;
+        float tempPitch;
 
-        tempRoll = -data.RotationPlane.z;
-        uiGameplay.roll.transform.localEulerAngles = new Vector3(0, 0, tempRoll);
+        float tempRoll = -data.RotationPlane.z;
+        uiGameplay.roll.localEulerAngles = new Vector3(0, 0, tempRoll);
 
         if (data.RotationPlane.x <= 180f)
         {
-            tempPicth = data.RotationPlane.x;
+            tempPitch = data.RotationPlane.x;
         }
         else
         {
-            tempPicth = -(360 - data.RotationPlane.x);
+            tempPitch = -(360 - data.RotationPlane.x);
         }
-        uiGameplay.pitch.transform.localPosition = new Vector3(0, tempPicth * 10, 0);
+        uiGameplay.pitch.localPosition = new Vector3(0, tempPitch * 10, 0);
 
         uiGameplay.compass.localEulerAngles = new Vector3(0, 0, data.RotationPlane.y);
 
         //Altimeter
-        uiGameplay.txAltimeter.text = string.Format(" {0:0000}", plane.Altitude) + string.Empty;
+        uiGameplay.txAltimeter.text = string.Format(" {0:0000}", plane.Altitude);
         float tmpAltMet = (plane.Altitude % 10000) / 1000 * -36;
-        float tmpSpeed = (plane.Altitude % 1000) / 100 * -36;
-        uiGameplay.altimeter.localEulerAngles = new Vector3(0, 0, tmpSpeed);
+        float tmpAltimeter = (plane.Altitude % 1000) / 100 * -36;
+        uiGameplay.altimeter.localEulerAngles = new Vector3(0, 0, tmpAltimeter);
         uiGameplay.altimeterTens.localEulerAngles = new Vector3(0, 0, tmpAltMet);
         //Airspeed
         float tempAirSpeed = 332 - (plane.ForwardSpeed * 3);
@@ -517,12 +516,11 @@ public class AeroplaneGUI : MonoBehaviour
         }
         uiGameplay.speed.localEulerAngles = new Vector3(0, 0, tempAirSpeed);
 
-        float throttle = Mathf.Clamp(data.Trottle, 0.0f, 1.0f);
         if (data.IsOnGround)
         {
             if (data.Brakedown)
             {
-                bool blinking = (Mathf.Sin(Time.time * 6f) > 0) ? true : false;
+                bool blinking = Mathf.Sin(Time.time * 6f) > 0;
                 if (blinking)
                 {
                     if (oneWayBrakes != 0)
@@ -563,24 +561,18 @@ public class AeroplaneGUI : MonoBehaviour
             }
         }
 
-        float eleCtrl = Mathf.Clamp(data.Elevator, -1f, 1f);
-        float rudCtrl = Mathf.Clamp(data.Aileron, -1f, 1f);
         float tempRoll2 = data.Aileron * -30f;
         float tempScale = 0.8f + (0.2f * ((data.Elevator + 1f) / -2f));
         uiGameplay.stir.transform.rotation = Quaternion.Lerp(uiGameplay.stir.transform.rotation, Quaternion.Euler(new Vector3(0, 0, tempRoll2)), Time.deltaTime * 5);
 
         uiGameplay.stir.transform.localScale = Vector3.Lerp(uiGameplay.stir.transform.localScale, new Vector3(tempScale, tempScale, tempScale), Time.deltaTime * 10f);
 
-        uiGameplay.txPoint.text = "Point: " + AeroplaneController.point + string.Empty;
+        uiGameplay.txPoint.text = "Point: " + AeroplaneController.point;
 
-        string desTimer;
-        desTimer = converterTotSecondToTime(AeroplaneController.timer);
-        uiGameplay.txTimer.text = "Time Now   : " + desTimer;
-        string desTimerTarget;
-        desTimerTarget = converterTotSecondToTime(timeTarget);
-        uiGameplay.txTimeTarget.text = "Time Target: " + desTimerTarget;
+        uiGameplay.txTimer.text = "Time Now   : " + converterTotSecondToTime(AeroplaneController.timer);
+        uiGameplay.txTimeTarget.text = "Time Target: " + converterTotSecondToTime(timeTarget);
 
-        txWarning.text = AeroplaneController.messageWarning + string.Empty;
+        txWarning.text = AeroplaneController.messageWarning;
     }
 
     void EndOfGameplay()
@@ -597,7 +589,7 @@ public class AeroplaneGUI : MonoBehaviour
             { sounds.missionFailsSource.Play(); }
             data.ControlState = STATES.TO_RESULT;
         }
-        else if (data.IsMissionComplate == true)
+        else if (data.IsMissionComplate)
         {
             txWarning.text = string.Empty;
             uiResult.txTitleResult.text = "Congratulations";
@@ -621,7 +613,7 @@ public class AeroplaneGUI : MonoBehaviour
             { sounds.missionAccomplishedSource.Play(); }
             data.ControlState = STATES.TO_RESULT;
         }
-        else if (data.IsTotalCrash == true)
+        else if (data.IsTotalCrash)
         {
             txWarning.text = string.Empty;
             uiResult.txTitleResult.text = "Sorry, You Lost..";
@@ -648,7 +640,7 @@ public class AeroplaneGUI : MonoBehaviour
                 uiCam.camRotation.transform.Rotate(0, Time.deltaTime * 10, 0);
                 break;
             case STATES_CAM.FOLLOW:
-                if (data.IsTotalCrash == true)
+                if (data.IsTotalCrash)
                 {
                     uiCam.camFollow.GetComponent<ProtectCameraFromWallClip>().enabled = false;
                     uiCam.camFollow.GetComponent<AutoCam>().enabled = false;
@@ -662,11 +654,8 @@ public class AeroplaneGUI : MonoBehaviour
 
     string converterTotSecondToTime(int TotSecond)
     {
-        string desTime = string.Empty;
         int totScnd = TotSecond % 3600 % 60;
-        int hour = (TotSecond % 3600) / 60;
-        desTime = string.Format("{0:00}", hour) + ":" + string.Format("{0:00}", totScnd);
-
-        return desTime;
+        int minute = (TotSecond % 3600) / 60;
+        return string.Format("{0:00}", minute) + ":" + string.Format("{0:00}", totScnd);
     }
 }
