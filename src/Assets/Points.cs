@@ -33,7 +33,7 @@ public class Points : MonoBehaviour {
 		// ORANGE
 		pointOut[0].GetComponent<Renderer>().material.mainTexture = (Texture)Resources.Load("orange");
 
-		effectSource = (AudioSource) gameObject.AddComponent<AudioSource>();
+		effectSource = gameObject.AddComponent<AudioSource>();
 		effectSource.clip = effect; effectSource.volume = volumeEffect;
 	}
 

@@ -35,8 +35,8 @@ public class UIScripts : MonoBehaviour {
 	
 	// Update is called once per frame
 
-	bool runWayDasbor = true;
-	bool runWayBrakes = true;
+	bool oneWayDasbor = true;
+	bool oneWayBrakes = true;
 	void Update () {
 
 		if (GP.noseCenter.active) 
@@ -49,7 +49,7 @@ public class UIScripts : MonoBehaviour {
 		}
 		if (GP.cameraReal.active) {
 			GP.cameraReal.transform.localRotation = Quaternion.Inverse (rotNose);
-			GP.cameraReal.transform.localPosition = new Vector3 (posNose.x , posNose.y, posNose.z);
+			GP.cameraReal.transform.localPosition = posNose;
 			
 			
 		}
@@ -64,10 +64,10 @@ public class UIScripts : MonoBehaviour {
 		else if(GP.handCloseLeft.active && !GP.handCloseRight.active)
 		{
 			Vector3 vec = GP.handLeft.transform.position;
-			if(vec.x < -15 && runWayBrakes)
+			if(vec.x < -15 && oneWayBrakes)
 			{
 				data.Brakedown = !data.Brakedown;
-				runWayBrakes = false;
+				oneWayBrakes = false;
 			}
 			Debug.Log ("Hand Left "+vec+" isBrkes "+data.Brakedown);
 
@@ -86,8 +86,8 @@ public class UIScripts : MonoBehaviour {
 		}
 		else {
 				Debug.Log ("No Hand");
-				runWayBrakes = true;
-				runWayDasbor = true;
+				oneWayBrakes = true;
+				oneWayDasbor = true;
 				data.Flap = Mathf.Lerp(data.Flap,0,Time.deltaTime) ;
 
 				data.Elevator = Mathf.Lerp(data.Elevator,0,Time.deltaTime) ;
