@@ -43,7 +43,7 @@ public class SpeechATC : MonoBehaviour {
 		}
 
 
-		if (playTimer)if (data.IsTotalCrash == false) {
+		if (playTimer && !data.IsTotalCrash) {
 			timer += Time.deltaTime;
 
 			if (timer > 1) 
